@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -72,9 +73,9 @@ namespace ThinkGeoExampleMouseOverTooltip
 					foreach (string p_ in p)
 					{
 						// Each pair is read as longitude first, then latitude, matching the
-						// Coordinate constructor order; a point with fewer than two comma parts
-						// throws here.
-						Coordinate c = new Coordinate(Conversions.ToDouble(p_.Split(Conversions.ToChar(",")).GetValue(0)), Conversions.ToDouble(p_.Split(Conversions.ToChar(",")).GetValue(1)));
+						// Coordinate constructor order, with a dot as the decimal separator whatever
+						// the culture; a point with fewer than two comma parts throws here.
+						Coordinate c = new Coordinate(double.Parse(Conversions.ToString(p_.Split(Conversions.ToChar(",")).GetValue(0)), CultureInfo.InvariantCulture), double.Parse(Conversions.ToString(p_.Split(Conversions.ToChar(",")).GetValue(1)), CultureInfo.InvariantCulture));
 						l.Add(c);
 					}
 					// The label always comes from the first point of the ring, so it shows the
