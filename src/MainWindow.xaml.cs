@@ -68,14 +68,14 @@ namespace ThinkGeoExampleMouseOverTooltip
 
 				foreach (string s in this.data)
 				{
-					string[] p = s.Split(Conversions.ToChar("|"));
+					string[] p = s.Split('|');
 					List<Coordinate> l = new List<Coordinate>();
 					foreach (string p_ in p)
 					{
 						// Each pair is read as longitude first, then latitude, matching the
 						// Coordinate constructor order, with a dot as the decimal separator whatever
 						// the culture; a point with fewer than two comma parts throws here.
-						Coordinate c = new Coordinate(double.Parse(Conversions.ToString(p_.Split(Conversions.ToChar(",")).GetValue(0)), CultureInfo.InvariantCulture), double.Parse(Conversions.ToString(p_.Split(Conversions.ToChar(",")).GetValue(1)), CultureInfo.InvariantCulture));
+						Coordinate c = new Coordinate(double.Parse(p_.Split(',')[0], CultureInfo.InvariantCulture), double.Parse(p_.Split(',')[1], CultureInfo.InvariantCulture));
 						l.Add(c);
 					}
 					// The label always comes from the first point of the ring, so it shows the
@@ -127,7 +127,7 @@ namespace ThinkGeoExampleMouseOverTooltip
 				// The lookup uses the key given when the layer was added to mylayerOverlay; before
 				// Loaded has run it finds nothing and the handler does nothing.
 				InMemoryFeatureLayer mylayer = (InMemoryFeatureLayer)wpfMap1.FindFeatureLayer("MyIMFL");
-				if (mylayer == null == false)
+				if (mylayer != null)
 				{
 					// In the next step we setup the initial settings for using the FindFeaturesNearestTo method.
 					int tolerance = 5; // In Screen Pixels
@@ -136,7 +136,7 @@ namespace ThinkGeoExampleMouseOverTooltip
 					// A second point 5 pixels to the right turns the pixel tolerance into a ground
 					// distance at the current zoom, so the search radius shrinks in meters as the
 					// map zooms in.
-					ScreenPointF point = new ScreenPointF(Conversions.ToSingle(ClickedPoint.X + tolerance), ClickedPoint.Y);
+					ScreenPointF point = new ScreenPointF(ClickedPoint.X + tolerance, ClickedPoint.Y);
 					double searchDistanceInWorld = ExtentHelper.GetWorldDistanceBetweenTwoScreenPoints(wpfMap1.CurrentExtent, ClickedPoint, point, (float)wpfMap1.ActualWidth, (float)wpfMap1.ActualHeight, wpfMap1.MapUnit, DistanceUnit.Meter);
 
 					if (mylayer.InternalFeatures.Count > 0)
@@ -163,7 +163,7 @@ namespace ThinkGeoExampleMouseOverTooltip
 							this.tblMouseOver.Text = moc.TooltipText;
 							// The label sits 3 pixels right of and above the pointer, raised by
 							// its own height so its bottom edge lines up just above the cursor.
-							this.tblMouseOver.Margin = new Thickness(this.Border2.Margin.Left + (double)e.GetPosition(wpfMap1).X + 3, this.Border2.Margin.Top + (double)e.GetPosition(wpfMap1).Y - 3 - this.tblMouseOver.ActualHeight, this.Border2.Margin.Right - (double)e.GetPosition(wpfMap1).X - 3, this.Border2.Margin.Bottom - (double)e.GetPosition(wpfMap1).Y + 3 + this.tblMouseOver.ActualHeight);
+							this.tblMouseOver.Margin = new Thickness(this.Border2.Margin.Left + e.GetPosition(wpfMap1).X + 3, this.Border2.Margin.Top + e.GetPosition(wpfMap1).Y - 3 - this.tblMouseOver.ActualHeight, this.Border2.Margin.Right - e.GetPosition(wpfMap1).X - 3, this.Border2.Margin.Bottom - e.GetPosition(wpfMap1).Y + 3 + this.tblMouseOver.ActualHeight);
 							this.tblMouseOver.Visibility = System.Windows.Visibility.Visible;
 						}
 						else
