@@ -68,14 +68,14 @@ namespace ThinkGeoExampleMouseOverTooltip
 
 				foreach (string s in this.data)
 				{
-					string[] p = s.Split('|');
+					string[] pairs = s.Split('|');
 					List<Coordinate> l = new List<Coordinate>();
-					foreach (string p_ in p)
+					foreach (string pair in pairs)
 					{
 						// Each pair is read as longitude first, then latitude, matching the
 						// Coordinate constructor order, with a dot as the decimal separator whatever
 						// the culture; a point with fewer than two comma parts throws here.
-						Coordinate c = new Coordinate(double.Parse(p_.Split(',')[0], CultureInfo.InvariantCulture), double.Parse(p_.Split(',')[1], CultureInfo.InvariantCulture));
+						Coordinate c = new Coordinate(double.Parse(pair.Split(',')[0], CultureInfo.InvariantCulture), double.Parse(pair.Split(',')[1], CultureInfo.InvariantCulture));
 						l.Add(c);
 					}
 					// The label always comes from the first point of the ring, so it shows the
@@ -112,7 +112,7 @@ namespace ThinkGeoExampleMouseOverTooltip
 				imfl.EditTools.CommitTransaction();
 				imfl.Close();
 
-				//'Adding Layers to LayerOverlay 
+				// Adding Layers to LayerOverlay
 				this.mylayerOverlay.Layers.Add("MyIMFL", imfl);
 
 				// The rectangle is given as left, top, right, bottom, so 40 is the upper latitude
@@ -132,12 +132,12 @@ namespace ThinkGeoExampleMouseOverTooltip
 					// In the next step we setup the initial settings for using the FindFeaturesNearestTo method.
 					int tolerance = 5; // In Screen Pixels
 
-					ScreenPointF ClickedPoint = new ScreenPointF(Conversions.ToSingle(e.GetPosition(wpfMap1).X), Conversions.ToSingle(e.GetPosition(wpfMap1).Y));
+					ScreenPointF mousePoint = new ScreenPointF(Conversions.ToSingle(e.GetPosition(wpfMap1).X), Conversions.ToSingle(e.GetPosition(wpfMap1).Y));
 					// A second point 5 pixels to the right turns the pixel tolerance into a ground
 					// distance at the current zoom, so the search radius shrinks in meters as the
 					// map zooms in.
-					ScreenPointF point = new ScreenPointF(ClickedPoint.X + tolerance, ClickedPoint.Y);
-					double searchDistanceInWorld = ExtentHelper.GetWorldDistanceBetweenTwoScreenPoints(wpfMap1.CurrentExtent, ClickedPoint, point, (float)wpfMap1.ActualWidth, (float)wpfMap1.ActualHeight, wpfMap1.MapUnit, DistanceUnit.Meter);
+					ScreenPointF point = new ScreenPointF(mousePoint.X + tolerance, mousePoint.Y);
+					double searchDistanceInWorld = ExtentHelper.GetWorldDistanceBetweenTwoScreenPoints(wpfMap1.CurrentExtent, mousePoint, point, (float)wpfMap1.ActualWidth, (float)wpfMap1.ActualHeight, wpfMap1.MapUnit, DistanceUnit.Meter);
 
 					if (mylayer.InternalFeatures.Count > 0)
 					{
